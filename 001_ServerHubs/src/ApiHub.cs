@@ -193,7 +193,7 @@ namespace Server.Hubs
 		public async Task<NuGet.Versioning.SemanticVersion?> Release_CheckForServerUpdatesAsync()
 		{
 			Console.WriteLine("Release_CheckForServerUpdatesAsync");
-			NuGet.Versioning.SemanticVersion? update = null;
+			Velopack.SemanticVersion? update = null;
 			foreach (ApplicationType type in Enum.GetValues(typeof(ApplicationType)))
 			{
 				var asset = await _velopackService.GetLocalUpdateInfo(type);
@@ -222,7 +222,7 @@ namespace Server.Hubs
 				return false;
 			}
 
-			if (asset.Version != version)
+			if (asset.Version != Velopack.SemanticVersion.Parse(version.ToString()))
 			{
 				_logger.LogInformation($"ApplyServerUpdateAsync ({version}) - version mismatch: {asset.Version}");
 				return false;
@@ -254,7 +254,7 @@ namespace Server.Hubs
 			var update2Directory = Path.Join(_appHelperService.UpdatesDirectory, applicationType.ToString());
 
 			var source = new SimpleFileSource(new DirectoryInfo(update2Directory));
-			var feed = await source.GetReleaseFeed(_logger, VelopackRuntimeInfo.GetOsShortName(VelopackRuntimeInfo.SystemOs));
+			var feed = await source.GetReleaseFeed(new Velopack.Logging.ConsoleVelopackLogger(), null, VelopackRuntimeInfo.GetOsShortName(VelopackRuntimeInfo.SystemOs));
 			var asset = feed.Assets
 				.Where(r => r.Type == VelopackAssetType.Full)
 				.MaxBy(static x => x.Version) ?? throw new InvalidOperationException("No valid updates found."); ;

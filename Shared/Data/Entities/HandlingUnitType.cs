@@ -1,0 +1,7 @@
+namespace Shared.Data.Entities
+{
+	public class HandlingUnitType : BaseEntity
+	{
+		public string? Name { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Shared.Data.Entities
+{
+	public class ProductCategory : BaseEntity
+	{
+		public string? Name { get; set; }
+	}
+}

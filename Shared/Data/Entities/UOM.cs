@@ -1,0 +1,9 @@
+namespace Shared.Data.Entities
+{
+	public class UOM : BaseEntity
+	{
+		public string? Code { get; set; }
+		public string? Name { get; set; }
+		public Guid? UOMCategoryId { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Shared.Data.Models
+{
+	public record StockMovement(Guid DocumentId, DateTime Date, Guid? LocationId, double Quantity);
+}
