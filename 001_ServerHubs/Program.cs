@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Server.Hubs;
+using Shared.Common.Network;
 using Shared.Data.DbContexts;
 using Velopack;
 
@@ -7,7 +8,11 @@ VelopackApp.Build().Run();
 
 var builder = WebApplication.CreateBuilder(args);
 
-builder.Services.AddSignalR().AddJsonProtocol(options => options.PayloadSerializerOptions.IncludeFields = true);
+builder.Services.AddSignalR().AddJsonProtocol(options =>
+{
+	options.PayloadSerializerOptions.IncludeFields = true;
+	options.PayloadSerializerOptions.Converters.Add(new SemanticVersionJsonConverter());
+});
 builder.Services.AddDbContext<AppDbContext>((services, options) =>
 {
 	var configuration = services.GetRequiredService<IConfiguration>();

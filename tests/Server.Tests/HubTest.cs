@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
+using Shared.Common.Network;
 using Shared.Data.DbContexts;
 using Shared.Data.Entities;
 
@@ -48,7 +49,11 @@ namespace Server.Tests
 					options.SkipNegotiation = true;
 					options.WebSocketFactory = async (context, token) => await _factory.Server.CreateWebSocketClient().ConnectAsync(context.Uri, token);
 				})
-				.AddJsonProtocol(options => options.PayloadSerializerOptions.IncludeFields = true)
+				.AddJsonProtocol(options =>
+				{
+					options.PayloadSerializerOptions.IncludeFields = true;
+					options.PayloadSerializerOptions.Converters.Add(new SemanticVersionJsonConverter());
+				})
 				.Build();
 			await connection.StartAsync();
 			return connection;

@@ -93,6 +93,7 @@ namespace Server.Tests
 		[InlineData("Terminal")]
 		[InlineData("TerminalTemplate")]
 		[InlineData("UOM")]
+		[InlineData("User")]
 		[InlineData("Vehicle")]
 		public async Task Rows_are_added_updated_and_deleted_and_the_other_clients_hear_of_it(string region)
 		{
