@@ -329,7 +329,17 @@ namespace Migrations.SqlServer.Data.Migrations
 		/// <inheritdoc />
 		protected override void Down(MigrationBuilder migrationBuilder)
 		{
-			foreach (var table in new[] { "ReportFiles", "DocumentLines", "Vehicles", "Users", "UOMs", "UOMCategories", "Terminals", "TerminalTemplates", "TerminalTemplateScreens", "TerminalScreens", "Suppliers", "Series", "Products", "ProductionStates", "ProductTypes", "ProductHandlingUnitTypeMappings", "ProductEggSizeMappings", "ProductCategories", "Lots", "LotTypes", "Locations", "LocationTypes", "HandlingUnits", "HandlingUnitTypes", "Employees", "EggSizes", "EggProductionSystems", "EggGrades", "EggGraders", "EggGraderTypes", "EggGraderProductionSystemMappings", "Drivers", "Documents", "DocumentTypes", "DocumentTypeDocumentStatusMappings", "DocumentStatuses", "DocumentLineAllocations", "Customers", "Countries", "Companies", "BOMs", "ActivityStatuses" })
+			foreach (var table in new[]
+			{
+				"ReportFiles", "DocumentLines", "Vehicles", "Users", "UOMs", "UOMCategories", "Terminals",
+				"TerminalTemplates", "TerminalTemplateScreens", "TerminalScreens", "Suppliers", "Series", "Products",
+				"ProductionStates", "ProductTypes", "ProductHandlingUnitTypeMappings", "ProductEggSizeMappings",
+				"ProductCategories", "Lots", "LotTypes", "Locations", "LocationTypes", "HandlingUnits",
+				"HandlingUnitTypes", "Employees", "EggSizes", "EggProductionSystems", "EggGrades", "EggGraders",
+				"EggGraderTypes", "EggGraderProductionSystemMappings", "Drivers", "Documents", "DocumentTypes",
+				"DocumentTypeDocumentStatusMappings", "DocumentStatuses", "DocumentLineAllocations", "Customers",
+				"Countries", "Companies", "BOMs", "ActivityStatuses"
+			})
 				migrationBuilder.DropTable(name: table);
 		}
 
