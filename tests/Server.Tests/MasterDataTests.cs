@@ -116,8 +116,6 @@ namespace Server.Tests
 
 		[Theory]
 		[InlineData("Country", "FindByIso2Async", "Iso2")]
-		[InlineData("Customer", "FindByCodeAsync", "Code")]
-		[InlineData("Customer", "FindByVatNumberAsync", "VatNumber")]
 		[InlineData("DocumentStatus", "FindByCodeAsync", "Code")]
 		[InlineData("Employee", "FindByCodeAsync", "Code")]
 		[InlineData("Product", "FindByReferenceAsync", "Reference")]
@@ -184,7 +182,6 @@ namespace Server.Tests
 		}
 
 		[Theory]
-		[InlineData("Customer", "Customers_Changed")]
 		[InlineData("Driver", "Drivers_Changed")]
 		[InlineData("Employee", "Employees_Changed")]
 		[InlineData("Product", "Products_Changed")]

@@ -124,9 +124,7 @@ namespace Shared.DB.Services
 		private async Task<Document> SaveAsync(Document document, string documentTypeCode)
 		{
 			document.DocumentTypeId = (await FindDocumentTypeAsync(documentTypeCode)).Id;
-			await AddOrUpdateAsync(document);
-			await _context.SaveChangesAsync();
-			return document;
+			return await UpdateAsync(document);
 		}
 
 		private async Task<DocumentType> FindDocumentTypeAsync(string code)
