@@ -210,7 +210,7 @@ namespace Server.Hubs
 				}
 			}
 
-			return new NuGet.Versioning.SemanticVersion(update!.Major, update.Minor, update.Patch);
+			return new NuGet.Versioning.SemanticVersion(update!.Major, update.Minor, update.Patch, update.Release);
 		}
 
 		public async Task<bool> Release_ApplyServerUpdateAsync(NuGet.Versioning.SemanticVersion version)

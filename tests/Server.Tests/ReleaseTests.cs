@@ -12,12 +12,12 @@ namespace Server.Tests
 		/// <summary>
 		/// A Velopack release feed with one full package of 40 KB in the Update2 folder.
 		/// </summary>
-		private byte[] WriteRelease()
+		private byte[] WriteRelease(string version = "1.0.1")
 		{
 			var folder = Directory.CreateDirectory(Path.Join(_directory, "updates", "Update2")).FullName;
 			var package = RandomNumberGenerator.GetBytes(40 * 1024);
-			File.WriteAllBytes(Path.Join(folder, "Server-1.0.1-full.nupkg"), package);
-			File.WriteAllText(Path.Join(folder, "releases.linux.json"), """{"Assets":[{"PackageId":"Server","Version":"1.0.1","Type":"Full","FileName":"Server-1.0.1-full.nupkg"}]}""");
+			File.WriteAllBytes(Path.Join(folder, $"Server-{version}-full.nupkg"), package);
+			File.WriteAllText(Path.Join(folder, "releases.linux.json"), $$"""{"Assets":[{"PackageId":"Server","Version":"{{version}}","Type":"Full","FileName":"Server-{{version}}-full.nupkg"}]}""");
 			return package;
 		}
 
@@ -51,6 +51,15 @@ namespace Server.Tests
 			Assert.False(await Call<bool>("Release_ApplyServerUpdateAsync", new SemanticVersion(2, 0, 0)));
 			Assert.True(await Call<bool>("Release_ApplyServerUpdateAsync", new SemanticVersion(1, 0, 1)));
 			Assert.Equal(package, File.ReadAllBytes(Path.Join(_directory, "permanent", "packages", "Server-1.0.1-full.nupkg")));
+		}
+
+		[Fact]
+		public async Task A_prerelease_update_on_offer_is_told_and_applied_with_its_label()
+		{
+			WriteRelease("1.0.1-beta");
+			var update = await Call<SemanticVersion?>("Release_CheckForServerUpdatesAsync");
+			Assert.Equal(SemanticVersion.Parse("1.0.1-beta"), update);
+			Assert.True(await Call<bool>("Release_ApplyServerUpdateAsync", update));
 		}
 
 		[Fact]
