@@ -60,7 +60,7 @@ namespace Server.Hubs
 		private readonly ILotTypeService _lotTypeService;
 		private readonly IProductService _productService;
 		private readonly IProductTypeService _productTypeService;
-		private readonly IProductEggSizeMappingService _ProductEggSizeMappingService;
+		private readonly IProductEggSizeMappingService _productEggSizeMappingService;
 		private readonly IProductHandlingUnitTypeMappingService _productHandlingUnitTypeMappingService;
 		private readonly ProductCategoryService _productCategoryService;
 		private readonly IProductionStateService _productionStateService;
@@ -116,7 +116,7 @@ namespace Server.Hubs
 					  IProductHandlingUnitTypeMappingService productHandlingUnitTypeMappingService,
 					  IProductTypeService productTypeService,
 					  IProductionStateService productionStateService,
-					  IProductEggSizeMappingService ProductEggSizeMappingService,
+					  IProductEggSizeMappingService productEggSizeMappingService,
 					  IProductService productService,
 					  ISeriesService seriesService,
 					  ISupplierService supplierService,
@@ -164,7 +164,7 @@ namespace Server.Hubs
 			_lotTypeService = lotTypeService;
 			_productTypeService = productTypeService;
 			_productCategoryService = productCategoryService;
-			_ProductEggSizeMappingService = ProductEggSizeMappingService;
+			_productEggSizeMappingService = productEggSizeMappingService;
 			_productService = productService;
 			_productionStateService = productionStateService;
 			_seriesService = seriesService;
@@ -1209,30 +1209,30 @@ namespace Server.Hubs
 		// Get paginated handling unit types
 		public async Task<PaginatedResult<HandlingUnitType>> HandlingUnitType_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null)
 		{
-			var paginatedhandlingUnitType = await _handlingUnitTypeService.GetPaginatedAsync(pageNumber, pageSize, search, includes);
-			return paginatedhandlingUnitType;
+			var paginatedHandlingUnitTypes = await _handlingUnitTypeService.GetPaginatedAsync(pageNumber, pageSize, search, includes);
+			return paginatedHandlingUnitTypes;
 		}
 
 		// Get first, last, next and previous handling unit types
 		public async Task<HandlingUnitType?> HandlingUnitType_GetFirstAsync(List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null)
 		{
-			var firsthandlingUnitType = await _handlingUnitTypeService.GetFirstAsync(orderCriteria, includes);
-			return firsthandlingUnitType;
+			var firstHandlingUnitType = await _handlingUnitTypeService.GetFirstAsync(orderCriteria, includes);
+			return firstHandlingUnitType;
 		}
 		public async Task<HandlingUnitType?> HandlingUnitType_GetLastAsync(List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null)
 		{
-			var lasthandlingUnitType = await _handlingUnitTypeService.GetLastAsync(orderCriteria, includes);
-			return lasthandlingUnitType;
+			var lastHandlingUnitType = await _handlingUnitTypeService.GetLastAsync(orderCriteria, includes);
+			return lastHandlingUnitType;
 		}
 		public async Task<HandlingUnitType?> HandlingUnitType_GetNextAsync(Guid currentId, List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null)
 		{
-			var nexthandlingUnitType = await _handlingUnitTypeService.GetNextAsync(currentId, orderCriteria, includes);
-			return nexthandlingUnitType;
+			var nextHandlingUnitType = await _handlingUnitTypeService.GetNextAsync(currentId, orderCriteria, includes);
+			return nextHandlingUnitType;
 		}
 		public async Task<HandlingUnitType?> HandlingUnitType_GetPreviousAsync(Guid currentId, List<OrderCriterion<HandlingUnitType>>? orderCriteria = null, string[]? includes = null)
 		{
-			var previoushandlingUnitType = await _handlingUnitTypeService.GetPreviousAsync(currentId, orderCriteria, includes);
-			return previoushandlingUnitType;
+			var previousHandlingUnitType = await _handlingUnitTypeService.GetPreviousAsync(currentId, orderCriteria, includes);
+			return previousHandlingUnitType;
 		}
 
 		public async Task<HandlingUnitType> HandlingUnitType_AddAsync(HandlingUnitType handlingUnitType)
@@ -1297,20 +1297,20 @@ namespace Server.Hubs
 
 		public async Task<List<ProductHandlingUnitTypeMapping>?> ProductHandlingUnitTypeMapping_GetAllAsync(ProductHandlingUnitTypeMappingFilter? filter = null, string[]? includes = null)
 		{
-			var ProductHandlingUnitTypeMappings = await _productHandlingUnitTypeMappingService.GetAllAsync(filter, includes);
-			return ProductHandlingUnitTypeMappings;
+			var productHandlingUnitTypeMappings = await _productHandlingUnitTypeMappingService.GetAllAsync(filter, includes);
+			return productHandlingUnitTypeMappings;
 		}
 
 		public async Task<ProductHandlingUnitTypeMapping?> ProductHandlingUnitTypeMapping_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var ProductHandlingUnitTypeMapping = await _productHandlingUnitTypeMappingService.FindByIdAsync(id, includes);
-			return ProductHandlingUnitTypeMapping;
+			var productHandlingUnitTypeMapping = await _productHandlingUnitTypeMappingService.FindByIdAsync(id, includes);
+			return productHandlingUnitTypeMapping;
 		}
 
 		public async Task<List<ProductHandlingUnitTypeMapping>?> ProductHandlingUnitTypeMapping_GetUpdatedSinceAsync(DateTime dateTime)
 		{
-			var ProductHandlingUnitTypeMappings = await _productHandlingUnitTypeMappingService.GetUpdatedSinceAsync(dateTime);
-			return ProductHandlingUnitTypeMappings;
+			var productHandlingUnitTypeMappings = await _productHandlingUnitTypeMappingService.GetUpdatedSinceAsync(dateTime);
+			return productHandlingUnitTypeMappings;
 		}
 
 		// Get paginated ProductHandlingUnitTypeMapping types
@@ -1655,43 +1655,43 @@ namespace Server.Hubs
 
 		public async Task<List<ProductEggSizeMapping>?> ProductEggSizeMapping_GetAllAsync(ProductEggSizeMappingFilter? filter = null, string[]? includes = null)
 		{
-			var ProductEggSizeMappings = await _ProductEggSizeMappingService.GetAllAsync(filter, includes);
-			return ProductEggSizeMappings;
+			var productEggSizeMappings = await _productEggSizeMappingService.GetAllAsync(filter, includes);
+			return productEggSizeMappings;
 		}
 
 		public async Task<List<ProductEggSizeMapping>?> ProductEggSizeMapping_GetUpdatedSinceAsync(DateTime dateTime)
 		{
-			var ProductEggSizeMappings = await _ProductEggSizeMappingService.GetUpdatedSinceAsync(dateTime);
-			return ProductEggSizeMappings;
+			var productEggSizeMappings = await _productEggSizeMappingService.GetUpdatedSinceAsync(dateTime);
+			return productEggSizeMappings;
 		}
 
 		public async Task<ProductEggSizeMapping?> ProductEggSizeMapping_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var ProductEggSizeMapping = await _ProductEggSizeMappingService.FindByIdAsync(id, includes);
-			return ProductEggSizeMapping;
+			var productEggSizeMapping = await _productEggSizeMappingService.FindByIdAsync(id, includes);
+			return productEggSizeMapping;
 		}
 
 		public async Task<List<ProductEggSizeMapping>?> ProductEggSizeMapping_GetByProductIdAsync(Guid productId, string[]? includes = null)
 		{
-			var ProductEggSizeMappings = await _ProductEggSizeMappingService.GetByProductIdAsync(productId, includes);
-			return ProductEggSizeMappings;
+			var productEggSizeMappings = await _productEggSizeMappingService.GetByProductIdAsync(productId, includes);
+			return productEggSizeMappings;
 		}
 
-		public async Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping ProductEggSizeMapping)
+		public async Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping)
 		{
-			var modifiedProductEggSizeMapping = await _ProductEggSizeMappingService.AddAsync(ProductEggSizeMapping);
+			var modifiedProductEggSizeMapping = await _productEggSizeMappingService.AddAsync(productEggSizeMapping);
 			return modifiedProductEggSizeMapping;
 		}
 
-		public async Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping)
+		public async Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping)
 		{
-			var modifiedProductEggSizeMapping = await _ProductEggSizeMappingService.UpdateAsync(ProductEggSizeMapping);
+			var modifiedProductEggSizeMapping = await _productEggSizeMappingService.UpdateAsync(productEggSizeMapping);
 			return modifiedProductEggSizeMapping;
 		}
 
-		public async Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping)
+		public async Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping)
 		{
-			var result = await _ProductEggSizeMappingService.DeleteAsync(ProductEggSizeMapping);
+			var result = await _productEggSizeMappingService.DeleteAsync(productEggSizeMapping);
 			return result;
 		}
 		#endregion
@@ -2120,14 +2120,14 @@ namespace Server.Hubs
 		#region UOMCategory
 		public async Task<List<UOMCategory>?> UOMCategory_GetAllAsync(string[]? includes = null)
 		{
-			var UOMCategories = await _uomCategoryService.GetAllAsync(includes);
-			return UOMCategories;
+			var uomCategories = await _uomCategoryService.GetAllAsync(includes);
+			return uomCategories;
 		}
 
 		public async Task<List<UOMCategory>?> UOMCategory_GetUpdatedSinceAsync(DateTime dateTime)
 		{
-			var UOMCategories = await _uomCategoryService.GetUpdatedSinceAsync(dateTime);
-			return UOMCategories;
+			var uomCategories = await _uomCategoryService.GetUpdatedSinceAsync(dateTime);
+			return uomCategories;
 		}
 		#endregion
 
@@ -2280,16 +2280,16 @@ namespace Server.Hubs
 
 		public async Task<Vehicle> Vehicle_AddAsync(Vehicle vehicle)
 		{
-			var modifiedvehicle = await _vehicleService.AddAsync(vehicle);
+			var modifiedVehicle = await _vehicleService.AddAsync(vehicle);
 			Clients.Others.Vehicle_Created(vehicle); // Notify all other clients on a CRUD operation
-			return modifiedvehicle;
+			return modifiedVehicle;
 		}
 
 		public async Task<Vehicle> Vehicle_UpdateAsync(Vehicle vehicle)
 		{
-			var modifiedvehicle = await _vehicleService.UpdateAsync(vehicle);
+			var modifiedVehicle = await _vehicleService.UpdateAsync(vehicle);
 			Clients.Others.Vehicle_Updated(vehicle); // Notify all other clients on a CRUD operation
-			return modifiedvehicle;
+			return modifiedVehicle;
 		}
 
 		public async Task<bool> Vehicle_DeleteAsync(Vehicle vehicle)
