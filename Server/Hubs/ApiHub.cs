@@ -251,16 +251,16 @@ namespace Server.Hubs
 			ApplicationType applicationType,
 			[EnumeratorCancellation] CancellationToken cancellationToken)
 		{
-			var update2Directory = Path.Join(_appHelperService.UpdatesDirectory, applicationType.ToString());
+			var updateDirectory = Path.Join(_appHelperService.UpdatesDirectory, applicationType.ToString());
 
-			var source = new SimpleFileSource(new DirectoryInfo(update2Directory));
+			var source = new SimpleFileSource(new DirectoryInfo(updateDirectory));
 			var feed = await source.GetReleaseFeed(new Velopack.Logging.ConsoleVelopackLogger(), null, VelopackRuntimeInfo.GetOsShortName(VelopackRuntimeInfo.SystemOs));
 			var asset = feed.Assets
 				.Where(r => r.Type == VelopackAssetType.Full)
 				.MaxBy(static x => x.Version) ?? throw new InvalidOperationException("No valid updates found."); ;
 
 			// return stream of the file
-			var filePath = Path.Join(update2Directory, asset.FileName);
+			var filePath = Path.Join(updateDirectory, asset.FileName);
 			await foreach (var chunk in StreamFileAsync(filePath, cancellationToken))
 			{
 				yield return chunk;
@@ -534,13 +534,13 @@ namespace Server.Hubs
 		#region Document
 		public async Task<List<Document>?> Document_GetByIdsAsync(IEnumerable<Guid> ids, string[]? includes = null)
 		{
-			var document = await _documentService.GetByIdsAsync(ids, includes);
-			return document;
+			var documents = await _documentService.GetByIdsAsync(ids, includes);
+			return documents;
 		}
 		public async Task<List<Document>?> Document_GetDocumentWithRelatedList(Guid id, string[]? includes = null)
 		{
-			var document = await _documentService.GetDocumentWithRelatedList(id, includes);
-			return document;
+			var documents = await _documentService.GetDocumentWithRelatedList(id, includes);
+			return documents;
 		}
 		public async Task<List<Document>?> Document_GetAllOfType(Guid documentTypeId, string[]? includes = null)
 		{
@@ -771,14 +771,14 @@ namespace Server.Hubs
 
 		public async Task<List<DocumentStatus>> DocumentStatus_GetAllAsync(string[]? includes = null)
 		{
-			var documentStatus = await _documentStatusService.GetAllAsync(includes);
-			return documentStatus;
+			var documentStatuses = await _documentStatusService.GetAllAsync(includes);
+			return documentStatuses;
 		}
 
 		public async Task<List<DocumentStatus>> DocumentStatus_GetUpdatedSinceAsync(DateTime dateTime)
 		{
-			var documentStatus = await _documentStatusService.GetUpdatedSinceAsync(dateTime);
-			return documentStatus;
+			var documentStatuses = await _documentStatusService.GetUpdatedSinceAsync(dateTime);
+			return documentStatuses;
 		}
 		#endregion
 
@@ -808,8 +808,8 @@ namespace Server.Hubs
 
 		public async Task<List<DocumentTypeDocumentStatusMapping>?> DocumentTypeDocumentStatusMapping_GetAllAsync(string[]? includes = null)
 		{
-			var documentTypeDocumentStatusMapping = await _documentTypeDocumentStatusMappingService.GetAllAsync(includes);
-			return documentTypeDocumentStatusMapping;
+			var documentTypeDocumentStatusMappings = await _documentTypeDocumentStatusMappingService.GetAllAsync(includes);
+			return documentTypeDocumentStatusMappings;
 		}
 
 		public async Task<List<DocumentTypeDocumentStatusMapping>?> DocumentTypeDocumentStatusMapping_GetByDocumentTypeIdAsync(Guid documentTypeId, string[]? includes = null)
@@ -828,9 +828,9 @@ namespace Server.Hubs
 
 		#region Driver
 
-		public async Task<Driver?> Driver_FindByIdAsync(Guid seriesId, string[]? includes = null)
+		public async Task<Driver?> Driver_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var driver = await _driverService.FindByIdAsync(seriesId, includes);
+			var driver = await _driverService.FindByIdAsync(id, includes);
 			return driver;
 		}
 
@@ -924,8 +924,8 @@ namespace Server.Hubs
 
 		public async Task<EggGraderType?> EggGraderType_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var eggGraderTypes = await _eggGraderTypeService.FindByIdAsync(id, includes);
-			return eggGraderTypes;
+			var eggGraderType = await _eggGraderTypeService.FindByIdAsync(id, includes);
+			return eggGraderType;
 		}
 		#endregion
 
@@ -946,8 +946,8 @@ namespace Server.Hubs
 
 		public async Task<EggGraderProductionSystemMapping?> EggGraderProductionSystemMapping_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var eggGraderProductionSystemMappings = await _eggGraderProductionSystemMappingService.FindByIdAsync(id, includes);
-			return eggGraderProductionSystemMappings;
+			var eggGraderProductionSystemMapping = await _eggGraderProductionSystemMappingService.FindByIdAsync(id, includes);
+			return eggGraderProductionSystemMapping;
 		}
 
 		public async Task<List<EggGraderProductionSystemMapping>?> EggGraderProductionSystemMapping_GetByEggGraderIdAsync(Guid eggGraderId, string[]? includes = null)
@@ -1045,14 +1045,14 @@ namespace Server.Hubs
 
 		public async Task<List<EggProductionSystem>?> EggProductionSystem_GetAllAsync(string[]? includes = null)
 		{
-			var eggProductionSystem = await _eggProductionSystemService.GetAllAsync(includes);
-			return eggProductionSystem;
+			var eggProductionSystems = await _eggProductionSystemService.GetAllAsync(includes);
+			return eggProductionSystems;
 		}
 
 		public async Task<List<EggProductionSystem>?> EggProductionSystem_GetUpdatedSinceAsync(DateTime dateTime)
 		{
-			var eggProductionSystem = await _eggProductionSystemService.GetUpdatedSinceAsync(dateTime);
-			return eggProductionSystem;
+			var eggProductionSystems = await _eggProductionSystemService.GetUpdatedSinceAsync(dateTime);
+			return eggProductionSystems;
 		}
 
 		#endregion
@@ -1313,31 +1313,31 @@ namespace Server.Hubs
 			return productHandlingUnitTypeMappings;
 		}
 
-		// Get paginated ProductHandlingUnitTypeMapping types
+		// Get paginated product handling unit type mappings
 		public async Task<PaginatedResult<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search = null, string[]? includes = null)
 		{
-			var paginatedProductHandlingUnitTypeMapping = await _productHandlingUnitTypeMappingService.GetPaginatedAsync(pageNumber, pageSize, search, includes);
-			return paginatedProductHandlingUnitTypeMapping;
+			var paginatedProductHandlingUnitTypeMappings = await _productHandlingUnitTypeMappingService.GetPaginatedAsync(pageNumber, pageSize, search, includes);
+			return paginatedProductHandlingUnitTypeMappings;
 		}
 
-		public async Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+		public async Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
 		{
-			var modifiedhandlingUnitType = await _productHandlingUnitTypeMappingService.AddAsync(handlingUnitType);
-			Clients.Others.ProductHandlingUnitTypeMapping_Created(handlingUnitType); // Notify all other clients on a CRUD operation
-			return modifiedhandlingUnitType;
+			var modifiedProductHandlingUnitTypeMapping = await _productHandlingUnitTypeMappingService.AddAsync(productHandlingUnitTypeMapping);
+			Clients.Others.ProductHandlingUnitTypeMapping_Created(productHandlingUnitTypeMapping); // Notify all other clients on a CRUD operation
+			return modifiedProductHandlingUnitTypeMapping;
 		}
 
-		public async Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+		public async Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
 		{
-			var modifiedhandlingUnitType = await _productHandlingUnitTypeMappingService.UpdateAsync(handlingUnitType);
-			Clients.Others.ProductHandlingUnitTypeMapping_Updated(handlingUnitType); // Notify all other clients on a CRUD operation
-			return modifiedhandlingUnitType;
+			var modifiedProductHandlingUnitTypeMapping = await _productHandlingUnitTypeMappingService.UpdateAsync(productHandlingUnitTypeMapping);
+			Clients.Others.ProductHandlingUnitTypeMapping_Updated(productHandlingUnitTypeMapping); // Notify all other clients on a CRUD operation
+			return modifiedProductHandlingUnitTypeMapping;
 		}
 
-		public async Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping handlingUnitType)
+		public async Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping)
 		{
-			var result = await _productHandlingUnitTypeMappingService.DeleteAsync(handlingUnitType);
-			Clients.Others.ProductHandlingUnitTypeMapping_Deleted(handlingUnitType); // Notify all other clients on a CRUD operation
+			var result = await _productHandlingUnitTypeMappingService.DeleteAsync(productHandlingUnitTypeMapping);
+			Clients.Others.ProductHandlingUnitTypeMapping_Deleted(productHandlingUnitTypeMapping); // Notify all other clients on a CRUD operation
 			return result;
 		}
 		#endregion
@@ -2142,8 +2142,8 @@ namespace Server.Hubs
 
 		public async Task<User?> User_FindByIdAsync(Guid id, string[]? includes = null)
 		{
-			var users = await _userService.FindByIdAsync(id, includes);
-			return users;
+			var user = await _userService.FindByIdAsync(id, includes);
+			return user;
 		}
 
 		public async Task<User?> User_FindByUsernameAsync(string username, string[]? includes = null)
@@ -2207,17 +2207,17 @@ namespace Server.Hubs
 			return modifiedUser;
 		}
 
-		public async Task<User> User_UpdateAsync(User customer)
+		public async Task<User> User_UpdateAsync(User user)
 		{
-			var modifiedUser = await _userService.UpdateAsync(customer);
-			Clients.Others.User_Updated(customer); // Notify all other clients on a CRUD operation
+			var modifiedUser = await _userService.UpdateAsync(user);
+			Clients.Others.User_Updated(user); // Notify all other clients on a CRUD operation
 			return modifiedUser;
 		}
 
-		public async Task<bool> User_DeleteAsync(User customer)
+		public async Task<bool> User_DeleteAsync(User user)
 		{
-			var result = await _userService.DeleteAsync(customer);
-			Clients.Others.User_Deleted(customer); // Notify all other clients on a CRUD operation
+			var result = await _userService.DeleteAsync(user);
+			Clients.Others.User_Deleted(user); // Notify all other clients on a CRUD operation
 			return result;
 		}
 		#endregion
