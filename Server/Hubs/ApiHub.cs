@@ -194,7 +194,7 @@ namespace Server.Hubs
 		{
 			Console.WriteLine("Release_CheckForServerUpdatesAsync");
 			Velopack.SemanticVersion? update = null;
-			foreach (ApplicationType type in Enum.GetValues(typeof(ApplicationType)))
+			foreach (var type in Enum.GetValues<ApplicationType>())
 			{
 				var asset = await _velopackService.GetLocalUpdateInfo(type);
 				if (asset is null)
@@ -230,7 +230,7 @@ namespace Server.Hubs
 
 			var src = Path.Join(_appHelperService.UpdatesDirectory, ApplicationType.Update2.ToString(), asset.FileName);
 			var dst = Path.Join(_appHelperService.PermanentDirectory, "packages", asset.FileName);
-			System.IO.File.Copy(src, dst, overwrite: true);
+			SystemFile.Copy(src, dst, overwrite: true);
 
 			var mgr = new UpdateManager(Path.GetFullPath(asset.FileName));
 			_ = Task.Run(async () =>
@@ -257,7 +257,7 @@ namespace Server.Hubs
 			var feed = await source.GetReleaseFeed(new Velopack.Logging.ConsoleVelopackLogger(), null, VelopackRuntimeInfo.GetOsShortName(VelopackRuntimeInfo.SystemOs));
 			var asset = feed.Assets
 				.Where(r => r.Type == VelopackAssetType.Full)
-				.MaxBy(static x => x.Version) ?? throw new InvalidOperationException("No valid updates found."); ;
+				.MaxBy(static x => x.Version) ?? throw new InvalidOperationException("No valid updates found.");
 
 			// return stream of the file
 			var filePath = Path.Join(updateDirectory, asset.FileName);
@@ -369,7 +369,7 @@ namespace Server.Hubs
 		#endregion
 
 
-		#region BOMService
+		#region BOM
 
 		public async Task<BOM?> BOM_FindByIdAsync(Guid id, string[]? includes = null)
 		{
@@ -887,7 +887,7 @@ namespace Server.Hubs
 		{
 			var modifiedDriver = await _driverService.UpdateAsync(driver);
 			Clients.Others.Driver_Updated(driver); // Notify all other clients on a CRUD operation
-			Console.WriteLine($"Driver_Updated");
+			Console.WriteLine("Driver_Updated");
 			return modifiedDriver;
 		}
 
